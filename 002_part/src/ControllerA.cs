@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class ControllerA : MonoBehaviour {
+	public TouchController ctrl;
+	public static float value;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		TouchStick s= ctrl.GetStick(0);
+		value= s.GetAxis("Horizontal");
+	}
+}
