@@ -99,6 +99,7 @@ public class Controller_Main : MonoBehaviour {
 		Controller_StaticValues.currentLoadedScene = 3;
 		Controller_StaticValues.currentGameState = 99;
 		this.label_Money = GameObject.Find ("UI Root/GamePlay/Money/Label").transform.GetComponent<UILabel> ();
+		this.label_RoundTimer = timeleft.transform.GetComponent<UILabel> ();
 		this.controllerMesg = GameObject.Find ("Controller_Message").transform.GetComponent<Controller_Message> ();
 		this.taxiMeter = GameObject.Find ("UI Root/GamePlay/SpeedoMeter/meter/text").transform.GetComponent<UISprite> ();
 		this.speedMeter = GameObject.Find ("UI Root/GamePlay/SpeedoMeter/meter_2/text").transform.GetComponent<UILabel> ();
@@ -115,6 +116,7 @@ public class Controller_Main : MonoBehaviour {
 		if (Controller_StaticValues.currentGameState == 1) {
 
 			this.CheckIfHasCustomer();
+			this.UpdateRoundTime();
 			this.UpdateScore ();
 			this.UpdateMoney ();
 			

@@ -13,6 +13,15 @@ public class Controller_StaticValues : MonoBehaviour {
 	public const byte CAT_G =7;
 	public const byte CAT_H =8;
 	public const byte CAT_I =9;
+	public const byte customerCat_1 =CAT_A;
+	public const byte customerCat_2 =CAT_B;
+	public const byte customerCat_3 =CAT_C;
+	public const byte customerCat_4 =CAT_D;
+	public const byte customerCat_5 =CAT_E;
+	public const byte customerCat_6 =CAT_F;
+	public const byte customerCat_7 =CAT_G;
+	public const byte customerCat_8 =CAT_H;
+	public const byte customerCat_9 =CAT_I;
 	
 	public static byte Points_A=0;
 	public static byte Points_B=1;
@@ -36,6 +45,7 @@ public class Controller_StaticValues : MonoBehaviour {
 	public const byte GOING_FOR_CUST=1;
 	public const byte GOING_TO_LEAVE_CUST=2;
 	public const byte NOTHING=3;
+	public const byte carDoing_Default = NOTHING;
 	
 	public static int currentDirection=2;
 	
@@ -55,10 +65,15 @@ public class Controller_StaticValues : MonoBehaviour {
 	public const  byte GAME_IDLE =3;
 	public const  byte GAME_OVER =4;
 	public const  byte NOT_IN_SCENE = 5;
+	public const  byte gameState_MainGame = GAME_PLAY;
+	public const  byte gameState_GamePause = GAME_PAUSE;
+	public const  byte gameState_GameOver = GAME_OVER;
+	public const  byte gameState_Loading = NOT_IN_SCENE;
 	
 	public static byte switchToGameState = GAME_IDLE;
 	
 	public const byte NONE=99;
+	public const byte gameState_ControlOptions = NONE;
 	
 	public static int totalLicence =1;
 	
@@ -134,6 +149,8 @@ public class Controller_StaticValues : MonoBehaviour {
 	public static int isControl_Show = 1;
 	
 	public static int currentControl=1;
+	public const int control_Joystick =1;
+	public const int control_Tilt =2;
 	
 	public static bool showTut=true;
 	public static int showTut2=1;
@@ -156,10 +173,25 @@ public class Controller_StaticValues : MonoBehaviour {
 	public static int totalDropAvailable=0;
 	
 	public static int CarrierMode =1;
+	public const int EASY_MODE =1;
+	public const int MEDIUM_MODE =2;
+	public const int HARD_MODE =3;
 	
 	public static int EasyLevel =1;
 	public static int MediumLevel =1;
 	public static int HardLevel =1;
+	public const int EASY_MODE_EASY =1;
+	public const int EASY_MODE_MEDIUM =2;
+	public const int EASY_MODE_HARD =3;
+	public const int EASY_MODE_VERY_HARD =4;
+	public const int MEDIUM_MODE_EASY =1;
+	public const int MEDIUM_MODE_MEDIUM =2;
+	public const int MEDIUM_MODE_HARD =3;
+	public const int MEDIUM_MODE_VERY_HARD =4;
+	public const int HARD_MODE_EASY =1;
+	public const int HARD_MODE_MEDIUM =2;
+	public const int HARD_MODE_HARD =3;
+	public const int HARD_MODE_VERY_HARD =4;
 	
 
 	public static int EasyMode =1;
@@ -177,6 +209,7 @@ public class Controller_StaticValues : MonoBehaviour {
 	public static int LevelScore=0;
 	
 	public static int GameMode;
+	public const int CLASSIC_MODE_SE =0;
 	
 	void Awake(){
 		DontDestroyOnLoad(this.gameObject);
