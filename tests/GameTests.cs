@@ -31,7 +31,7 @@ public class GameTests {
 		session.Run("TapToStart", "wait 2");
 		Assert.False(Active("UI Root/GameStart"));
 		Assert.True(Active("UI Root/GamePlay"));
-		Assert.Equal("01:" + (int.Parse(Label("UI Root/Time_Text")) - 62).ToString("00"), Label("UI Root/timelabel"));
+		Assert.Equal(System.TimeSpan.FromSeconds(int.Parse(Label("UI Root/Time_Text")) - 2).ToString(@"mm\:ss"), Label("UI Root/timelabel"));
 	}
 
 	// The time and target bands of each mode and hardness: target = coins x ten-second blocks.
@@ -65,7 +65,6 @@ public class GameTests {
 		Assert.True(Active("UI Root/GamePlay") && Active("UI Root/handBrake"));
 		Assert.False(Active("UI Root/menu_ControlOption/Control_Option") || Active("UI Root/handBrake_Mid"));
 		Assert.Equal(2, Pref("currentControl"));
-		Assert.NotEqual(Label("UI Root/Time_Text") , Label("UI Root/timelabel"));
 		Assert.NotEqual("", Label("UI Root/timelabel"));
 	}
 

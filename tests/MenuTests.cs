@@ -14,8 +14,10 @@ public class MenuTests {
 		Assert.Equal(0, Pref("MediumMode"));
 		PlayerPrefs.SetInt("currentMoney", 250);
 		PlayerPrefs.SetInt("EasyLevelNo", 12);
+		PlayerPrefs.SetInt("totalCrash", 60);
 		session.Start();
 		Assert.Equal(250, SV.currentMoney);
+		Assert.Equal(60, SV.totalCrash);
 		Assert.Equal(3, SV.EasyLevel);
 		Assert.Equal(1, SV.MediumMode);
 		Assert.Equal(1, Pref("MediumMode"));

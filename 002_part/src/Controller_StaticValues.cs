@@ -232,6 +232,12 @@ public class Controller_StaticValues : MonoBehaviour {
 			currentMoney = PlayerPrefs.GetInt ("currentMoney");
 			currentScore = PlayerPrefs.GetInt ("currentScore");
 			
+			totalCrash = PlayerPrefs.GetInt ("totalCrash");
+			totalDistance = PlayerPrefs.GetInt ("totalDistance");
+			totalDelivery = PlayerPrefs.GetInt ("totalDelivery");
+			totalTime = PlayerPrefs.GetInt ("totalTime");
+			totalCarValue = PlayerPrefs.GetInt ("totalCarValue");
+			
 			isControl_Show = PlayerPrefs.GetInt ("isControl_Show");
 			
 			highScore = PlayerPrefs.GetInt ("highScore");
