@@ -45,13 +45,16 @@ public class Game {
 			return;
 		}
 		foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
-			if (field.GetValue(script) == null && field.FieldType.IsArray) {
+			if (field.GetValue(script) != null) {
+				continue;
+			}
+			if (field.FieldType.IsArray) {
 				Array array = Array.CreateInstance(field.FieldType.GetElementType(), 2);
 				for (int i = 0; i < array.Length; i++) {
 					array.SetValue(Placeholder(script, field.Name + "[" + i + "]", field.FieldType.GetElementType()), i);
 				}
 				field.SetValue(script, array);
-			} else if (field.GetValue(script) == null) {
+			} else {
 				field.SetValue(script, Placeholder(script, field.Name, field.FieldType));
 			}
 		}
@@ -111,9 +114,10 @@ public class Game {
 		case "set":
 			object target;
 			string value = words[words.Length - 1];
+			string[] xyz = value.Split(',');
 			FieldInfo field = Field(command.Substring(4, command.Length - value.Length - 5), out target);
 			field.SetValue(target, field.FieldType == typeof(Vector3)
-				? (object)new Vector3(Number(value.Split(',')[0]), Number(value.Split(',')[1]), Number(value.Split(',')[2]))
+				? (object)new Vector3(Number(xyz[0]), Number(xyz[1]), Number(xyz[2]))
 				: Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
 			break;
 		case "get":
@@ -142,9 +146,13 @@ public class Game {
 		int dot = name.LastIndexOf('.');
 		string fieldName = name.Substring(dot + 1);
 		Type type = typeof(Controller_Main).Assembly.GetType(name.Substring(0, dot));
-		GameObject gameObject = type == null ? GameObject.Find(name.Substring(0, dot)) : null;
-		target = type == null ? gameObject.components.FirstOrDefault(c => c.GetType().GetField(fieldName) != null) ?? gameObject.rigidbody : null;
-		return (type ?? target.GetType()).GetField(fieldName);
+		target = null;
+		if (type == null) {
+			GameObject gameObject = GameObject.Find(name.Substring(0, dot));
+			target = gameObject.components.FirstOrDefault(c => c.GetType().GetField(fieldName) != null) ?? gameObject.rigidbody;
+			type = target.GetType();
+		}
+		return type.GetField(fieldName);
 	}
 
 	static void Show(Transform transform, string path){
