@@ -57,7 +57,7 @@ public class GameTests {
 	public void J14_ControlOptionsAreSavedMarkedAndOkStartsPlay(){
 		Session session = new Session(Rookie).Run("TapToStart", "Clicked_Tilt", "Clicked_DontShow");
 		Assert.Equal(2, Pref("currentControl"));
-		Assert.Equal(new[] { 1f, 0f }, new[] { Scale("UI Root/menu_ControlOption/Control_Option/control_1/isSelected"), Scale("UI Root/menu_ControlOption/Control_Option/control_2/isSelected") });
+		Assert.Equal(new[] { 0f, 1f }, new[] { Scale("UI Root/menu_ControlOption/Control_Option/control_1/isSelected"), Scale("UI Root/menu_ControlOption/Control_Option/control_2/isSelected") });
 		Assert.False(Active("UI Root/touchControl"));
 		Assert.Equal(0, Pref("isControl_Show"));
 		Assert.Equal(1, Scale("UI Root/menu_ControlOption/Control_Option/Button_DontShowAgain/tickMark"));
@@ -80,6 +80,10 @@ public class GameTests {
 		Assert.False(Active("UI Root/GameComplete"));
 		Assert.Equal("00:00", Label("UI Root/timelabel"));
 		Assert.Equal(2, Pref("EasyLevelNo"));
+		// Next from the complete panel of level 5: level 6 has the time of hardness 2.
+		PlayerPrefs.SetInt("EasyLevelNo", 5);
+		session.Start().Run(Rookie).Run("TapToStart", "Clicked_OkControl", "set Controller_StaticValues.LevelScore 10000", "wait 1", "ClickedNext");
+		Assert.InRange(int.Parse(Label("UI Root/Time_Text")), 90, 119);
 	}
 
 	[Fact]
@@ -112,7 +116,9 @@ public class GameTests {
 		Session session = new Session(Playing).Run("set Car.velocity 1,2,3", "Clicked_Resume", "Clicked_Pause");
 		Assert.True(Active("UI Root/GamePause"));
 		Assert.Equal(Vector3.zero, Velocity());
-		session.Run("Clicked_Tilt", "Clicked_Resume");
+		session.Run("Clicked_Tilt");
+		Assert.Equal(new[] { 0f, 1f }, new[] { Scale("UI Root/GamePause/Background_Pause/control_1/isSelected"), Scale("UI Root/GamePause/Background_Pause/control_2/isSelected") });
+		session.Run("Clicked_Resume");
 		Assert.Equal(2, Pref("currentControl"));
 		Assert.Equal(new Vector3(1, 2, 3), Velocity());
 		Assert.True(Active("UI Root/GamePlay") && Active("UI Root/handBrake"));
@@ -241,9 +247,9 @@ public class GameTests {
 	[Fact]
 	public void J26_OnlyTheCarsFirstHitOfAHydrantScores(){
 		Session session = new Session(Playing).Run("hit 2", "hit 2");
-		Assert.Equal(new[] { 1010, 50, 7 }, new[] { SV.currentMoney, SV.currentScore, SV.LevelScore });
+		Assert.Equal(new[] { 1010, 50, 7, 10 }, new[] { SV.currentMoney, SV.currentScore, SV.LevelScore, SV.LevelMoney });
 		session.Run("hit 3");
-		Assert.Equal(new[] { 1020, 100, 14 }, new[] { SV.currentMoney, SV.currentScore, SV.LevelScore });
+		Assert.Equal(new[] { 1020, 100, 14, 20 }, new[] { SV.currentMoney, SV.currentScore, SV.LevelScore, SV.LevelMoney });
 	}
 
 	[Fact]

@@ -74,6 +74,8 @@ public class MenuTests {
 	public void J4_MenuStartShowsTheBarsTheLocksTheTickAndSubmitsTheHighScore(){
 		Session session = new Session();
 		Assert.True(Active("UI Root/tickMark"));
+		session.Run(Playing).Run("Clicked_Pause", "Clicked_MainMenu");
+		Assert.True(Active("UI Root/tickMark"));
 		PlayerPrefs.SetInt("EasyLevelNo", 11);
 		PlayerPrefs.SetInt("RegularLevelNo", 2);
 		PlayerPrefs.SetInt("highScore", 420);

@@ -119,6 +119,7 @@ public class Controller_GUIController : MonoBehaviour {
 		NGUITools.SetActive(tutorialParent, false); 
 		/* End */
 		
+		FindLevelThings();
 		if(Controller_StaticValues.GameMode == Controller_StaticValues.CLASSIC_MODE_SE){
 			NGUITools.SetActive(menu_GameStart, false);
 			timelabel.gameObject.SetActive(false);
@@ -133,7 +134,6 @@ public class Controller_GUIController : MonoBehaviour {
 		
 		Controller_StaticValues.LevelMoney = 0;
 		Controller_StaticValues.LevelScore = 0;
-		FindLevelThings();
 	}
 	public void FindLevelThings(){
 		Controller_StaticValues.EasyLevelNo = PlayerPrefs.GetInt("EasyLevelNo");
@@ -766,7 +766,7 @@ public class Controller_GUIController : MonoBehaviour {
 	private void ChangeControls(){
 		if(Controller_StaticValues.currentGameState == Controller_StaticValues.gameState_GamePause){
 			for(int i=1; i<3 ; i++){
-				if(i == Controller_StaticValues.currentControl){
+				if(i != Controller_StaticValues.currentControl){
 					menu_GamePause.transform.FindChild("Background_Pause/control_"+i).transform.FindChild("isSelected").transform.localScale = Vector3.zero;
 				}else{
 					menu_GamePause.transform.FindChild("Background_Pause/control_"+i).transform.FindChild("isSelected").transform.localScale = new Vector3(1,1,1);
@@ -774,7 +774,7 @@ public class Controller_GUIController : MonoBehaviour {
 			}
 		}else if(Controller_StaticValues.currentGameState == Controller_StaticValues.gameState_ControlOptions){
 			for(int i=1; i<3 ; i++){
-				if(i == Controller_StaticValues.currentControl){
+				if(i != Controller_StaticValues.currentControl){
 					menu_ControlOption.transform.FindChild("control_"+i).transform.FindChild("isSelected").transform.localScale = Vector3.zero;
 				}else{
 					menu_ControlOption.transform.FindChild("control_"+i).transform.FindChild("isSelected").transform.localScale = new Vector3(1,1,1);

@@ -21,7 +21,7 @@ public class Controller_HydPB : MonoBehaviour {
 			canScore =false;
 			Controller_StaticValues.currentMoney += 10;
 			Controller_StaticValues.currentScore += 50;
-			Controller_StaticValues.LevelMoney = Controller_StaticValues.LevelMoney;
+			Controller_StaticValues.LevelMoney += 10;
 			Controller_StaticValues.LevelScore += 7;
 		
 		}

@@ -127,6 +127,7 @@ public class Controller_MainMenu : MonoBehaviour
 
 		currentMenu			= MAIN_MENU;
 		GameObject.Find ("Controller_StaticValues").audio.volume = 0.4f;
+		Controller_StaticValues.showTut = PlayerPrefs.GetInt ("showTut2") == 1;
 		if (Controller_StaticValues.showTut) {     
 			NGUITools.SetActive( tickMark , true ); 
 		} else {
