@@ -10,7 +10,7 @@ public class ControllerA : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		TouchStick s= ctrl.GetStick(0);
-		value= s.GetAxis("Horizontal");
+		TouchStick stick= ctrl.GetStick(0);
+		value= stick.GetAxis("Horizontal");
 	}
 }

@@ -205,55 +205,55 @@ public class Controller_GUIController : MonoBehaviour {
 			case Controller_StaticValues.EASY_MODE:
 				switch(Controller_StaticValues.EasyLevel){
 					case Controller_StaticValues.EASY_MODE_EASY:
-						time = randon_range(60,90);
+						time = random_range(60,90);
 					break;
 					case Controller_StaticValues.EASY_MODE_MEDIUM:
-						time = randon_range(90,120);
+						time = random_range(90,120);
 					break;
 					case Controller_StaticValues.EASY_MODE_HARD:
-						time = randon_range(120,150);
+						time = random_range(120,150);
 					break;
 					case Controller_StaticValues.EASY_MODE_VERY_HARD:
-						time = randon_range(150,180);
+						time = random_range(150,180);
 					break;
 				}
-				int val = randon_range(5, 10);
+				int val = random_range(5, 10);
 				target = cal_target(time, val);
 			break;
 			case Controller_StaticValues.MEDIUM_MODE:
 				switch(Controller_StaticValues.MediumLevel){
 					case Controller_StaticValues.MEDIUM_MODE_EASY:
-						time = randon_range(90,135);
+						time = random_range(90,135);
 					break;
 					case Controller_StaticValues.MEDIUM_MODE_MEDIUM:
-						time = randon_range(135,180);
+						time = random_range(135,180);
 					break;
 					case Controller_StaticValues.MEDIUM_MODE_HARD:
-						time = randon_range(180,225);
+						time = random_range(180,225);
 					break;
 					case Controller_StaticValues.MEDIUM_MODE_VERY_HARD:
-						time = randon_range(225,270);
+						time = random_range(225,270);
 					break;
 				}
-				val = randon_range(10, 15);
+				val = random_range(10, 15);
 				target = cal_target(time, val);
 			break;
 			case Controller_StaticValues.HARD_MODE:
 				switch(Controller_StaticValues.HardLevel){
 					case Controller_StaticValues.HARD_MODE_EASY:
-						time = randon_range(135,195);
+						time = random_range(135,195);
 					break;
 					case Controller_StaticValues.HARD_MODE_MEDIUM:
-						time = randon_range(195,255);
+						time = random_range(195,255);
 					break;
 					case Controller_StaticValues.HARD_MODE_HARD:
-						time = randon_range(255,315);
+						time = random_range(255,315);
 					break;
 					case Controller_StaticValues.HARD_MODE_VERY_HARD:
-						time = randon_range(315,375);
+						time = random_range(315,375);
 					break;
 				}
-				val = randon_range(15, 20);
+				val = random_range(15, 20);
 				target = cal_target(time, val);
 			break;
 		}
@@ -265,7 +265,7 @@ public class Controller_GUIController : MonoBehaviour {
 	public void FindLevelHardness(){
 		
 	}
-	private int randon_range(int start, int end){
+	private int random_range(int start, int end){
 		int rand = Random.Range(start, end);
 		return rand;
 	}

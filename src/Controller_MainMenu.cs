@@ -48,7 +48,7 @@ public class Controller_MainMenu : MonoBehaviour
 	
 	private float currentTime;
 
-	private GameObject PrivacyPolicyPromt;
+	private GameObject PrivacyPolicyPrompt;
 	private GameObject ResetScrollView;
 	private GameObject Exit_Prompt;
 	public Sprite[] SOUND;
@@ -69,7 +69,7 @@ public class Controller_MainMenu : MonoBehaviour
 	private byte prevOptionButton = 1;
 	private byte nextOptionButton = 3;
 	
-	private float touchThreshhold_X = 0.05f * Screen.width;
+	private float touchThreshold_X = 0.05f * Screen.width;
 
     #endregion
 
@@ -90,7 +90,7 @@ public class Controller_MainMenu : MonoBehaviour
 				androidPlugin.Call("hideAds",false);
 			}
 		}
-		PrivacyPolicyPromt           = GameObject.Find("UI Root/privacy_policy_prompt");
+		PrivacyPolicyPrompt           = GameObject.Find("UI Root/privacy_policy_prompt");
 		ResetScrollView              = GameObject.Find("UI Root/privacy_policy_prompt/Draggable/LagPosition/DragTilt/Panel/Quest Log/Scroll Bar");
 
 		Controller_StaticValues.currentLoadedScene   = 4;
@@ -107,7 +107,7 @@ public class Controller_MainMenu : MonoBehaviour
 		achievementDetail     = GameObject.Find("UI Root/Achievment/Detail").transform.GetComponent<UILabel>();
         Exit_Prompt                  = GameObject.Find("UI Root/Exit_prompt");
 
-        touchThreshhold_X     = 0.1f * Screen.width;
+        touchThreshold_X     = 0.1f * Screen.width;
 
 		button_Current		= GameObject.Find("UI Root/MainMenu/Butons_MainMenu/Button_Current");
 		button_Prev		        = GameObject.Find("UI Root/MainMenu/Butons_MainMenu/Button_Prev");
@@ -119,7 +119,7 @@ public class Controller_MainMenu : MonoBehaviour
         NGUITools.SetActive( gameObject_HelpMenu   , false ); 
 		NGUITools.SetActive( gameObject_LoadMenu   , false ); 
 
-		NGUITools.SetActive( PrivacyPolicyPromt    , false ); 
+		NGUITools.SetActive( PrivacyPolicyPrompt    , false ); 
 		NGUITools.SetActive(gameObject_CarrierMenu,false);
 		NGUITools.SetActive(gameObject_LevelMenu, false);
 		
@@ -139,17 +139,17 @@ public class Controller_MainMenu : MonoBehaviour
 		}
 		//setting up bars in menu  
 		FindLevelThings ();
-		float i= cal_percentage (PlayerPrefs.GetInt ("EasyLevelNo"));
-		Bar_1.transform.FindChild ("bar_1").GetComponent<UISprite> ().fillAmount = i/100.0f ;
-		Bar_1.transform.FindChild ("Label").GetComponent<UILabel> ().text = i +" %";
+		float percentage= cal_percentage (PlayerPrefs.GetInt ("EasyLevelNo"));
+		Bar_1.transform.FindChild ("bar_1").GetComponent<UISprite> ().fillAmount = percentage/100.0f ;
+		Bar_1.transform.FindChild ("Label").GetComponent<UILabel> ().text = percentage +" %";
 		
 		
 		if (PlayerPrefs.GetInt ("MediumMode") == 1) {
-			Debug.Log ("MediumMode"+i);
+			Debug.Log ("MediumMode"+percentage);
 			Medium_mode.sprite2D  = Medium_Unlock;
-			i= cal_percentage (PlayerPrefs.GetInt ("RegularLevelNo"));
-			Bar_2.transform.FindChild("bar_2").GetComponent<UISprite>().fillAmount = i/100.0f ;
-			Bar_2.transform.FindChild ("Label").GetComponent<UILabel> ().text = i +" %";
+			percentage= cal_percentage (PlayerPrefs.GetInt ("RegularLevelNo"));
+			Bar_2.transform.FindChild("bar_2").GetComponent<UISprite>().fillAmount = percentage/100.0f ;
+			Bar_2.transform.FindChild ("Label").GetComponent<UILabel> ().text = percentage +" %";
 		} else {
 			Medium_mode.sprite2D  = Medium_lock;
 			Bar_2.SetActive(false);
@@ -157,9 +157,9 @@ public class Controller_MainMenu : MonoBehaviour
 		
 		if (PlayerPrefs.GetInt ("HardMode") == 1) {
 			Hard_mode.sprite2D = Hard_Unlock;
-			i= cal_percentage (PlayerPrefs.GetInt ("HardLevelNo"));
-			Bar_3.transform.FindChild("bar_3").GetComponent<UISprite>().fillAmount = i/100.0f ;
-			Bar_3.transform.FindChild ("Label").GetComponent<UILabel> ().text = i +" %";
+			percentage= cal_percentage (PlayerPrefs.GetInt ("HardLevelNo"));
+			Bar_3.transform.FindChild("bar_3").GetComponent<UISprite>().fillAmount = percentage/100.0f ;
+			Bar_3.transform.FindChild ("Label").GetComponent<UILabel> ().text = percentage +" %";
 		} else {
 			Hard_mode.sprite2D = Hard_lock;
             Bar_3.SetActive(false);
@@ -248,23 +248,23 @@ public class Controller_MainMenu : MonoBehaviour
 	#region Privacy Policy handling
 	public void OnPrivacyClick( )
 	{
-		NGUITools.SetActive( PrivacyPolicyPromt, true );
+		NGUITools.SetActive( PrivacyPolicyPrompt, true );
 		ResetScrollView.GetComponent<UIScrollBar>().value = 0;
 	}
 	public void OnprivacyBackClick( )
 	{
-		NGUITools.SetActive( PrivacyPolicyPromt, false );
+		NGUITools.SetActive( PrivacyPolicyPrompt, false );
 	}
 	#endregion
 	void Update()
 	{
-		UpdtaeTime();
+		UpdateTime();
 		InputHandler();
 
 		// BACK BUTTON HANDLER
 		if(Input.GetKeyDown(KeyCode.Escape)){
-			if(NGUITools.GetActive(PrivacyPolicyPromt)){
-				NGUITools.SetActive( PrivacyPolicyPromt , false );
+			if(NGUITools.GetActive(PrivacyPolicyPrompt)){
+				NGUITools.SetActive( PrivacyPolicyPrompt , false );
 			}else if(currentMenu == MAIN_MENU){
 
 				currentMenu = EXIT_MENU;
@@ -334,7 +334,7 @@ public class Controller_MainMenu : MonoBehaviour
 		}
 	}
 
-	private void UpdtaeTime()
+	private void UpdateTime()
 	{
 		currentTime += Time.deltaTime;
 	}
@@ -867,9 +867,9 @@ public class Controller_MainMenu : MonoBehaviour
 	{
 		Vector2 finalPos = touch_EndPos - touch_StartPos;
 		
-		if( finalPos.x < -touchThreshhold_X || finalPos.x > touchThreshhold_X ) 
+		if( finalPos.x < -touchThreshold_X || finalPos.x > touchThreshold_X ) 
 		{
-			if (finalPos.x < -touchThreshhold_X) {
+			if (finalPos.x < -touchThreshold_X) {
 				IncOption();
 			} else {
 				DecOption();
