@@ -140,11 +140,11 @@ public class Controller_GUIController : MonoBehaviour {
 		Controller_StaticValues.RegularLevelNo = PlayerPrefs.GetInt("RegularLevelNo");
 		Controller_StaticValues.HardLevelNo = PlayerPrefs.GetInt("HardLevelNo");
 		findLevelHardness(); 
-		if(Controller_StaticValues.EasyLevel >= 3 && Controller_StaticValues.MediumMode == 0){
+		if(Controller_StaticValues.EasyLevel >= Controller_StaticValues.EASY_MODE_HARD && Controller_StaticValues.MediumMode == 0){
 			Controller_StaticValues.MediumMode = 1;
 			PlayerPrefs.SetInt("MediumMode", Controller_StaticValues.MediumMode);
 		}
-		if(Controller_StaticValues.MediumLevel >= 3 && Controller_StaticValues.HardMode == 0){
+		if(Controller_StaticValues.MediumLevel >= Controller_StaticValues.MEDIUM_MODE_HARD && Controller_StaticValues.HardMode == 0){
 			Controller_StaticValues.HardMode = 1;
 			PlayerPrefs.SetInt("HardMode", Controller_StaticValues.HardMode);
 		}

@@ -96,8 +96,8 @@ public class Controller_Main : MonoBehaviour {
 				main.Call("hideAds",new object[]{true});
 			}
 		}
-		Controller_StaticValues.currentLoadedScene = 3;
-		Controller_StaticValues.currentGameState = 99;
+		Controller_StaticValues.currentLoadedScene = Controller_StaticValues.SCENE_GAME;
+		Controller_StaticValues.currentGameState = Controller_StaticValues.gameState_ControlOptions;
 		this.label_Money = GameObject.Find ("UI Root/GamePlay/Money/Label").transform.GetComponent<UILabel> ();
 		this.label_RoundTimer = timeleft.transform.GetComponent<UILabel> ();
 		this.controllerMesg = GameObject.Find ("Controller_Message").transform.GetComponent<Controller_Message> ();
@@ -113,7 +113,7 @@ public class Controller_Main : MonoBehaviour {
 	//Update labels
 	void Update () {
 		
-		if (Controller_StaticValues.currentGameState == 1) {
+		if (Controller_StaticValues.currentGameState == Controller_StaticValues.gameState_MainGame) {
 
 			this.CheckIfHasCustomer();
 			this.UpdateRoundTime();
@@ -248,7 +248,7 @@ public class Controller_Main : MonoBehaviour {
 				if (Controller_StaticValues.currentTime > 10f){
 				
 					//Message - You ran out of Time!
-					Controller_StaticValues.currentGameState = 4;
+					Controller_StaticValues.currentGameState = Controller_StaticValues.gameState_GameOver;
 					GameObject.Find("UI Root").transform.GetComponent<Controller_GUIController>().SetGameOver ();
 				}
 				

@@ -93,8 +93,8 @@ public class Controller_MainMenu : MonoBehaviour
 		PrivacyPolicyPrompt           = GameObject.Find("UI Root/privacy_policy_prompt");
 		ResetScrollView              = GameObject.Find("UI Root/privacy_policy_prompt/Draggable/LagPosition/DragTilt/Panel/Quest Log/Scroll Bar");
 
-		Controller_StaticValues.currentLoadedScene   = 4;
-		Controller_StaticValues.currentGameState     = 5;
+		Controller_StaticValues.currentLoadedScene   = Controller_StaticValues.SCENE_ENGINE;
+		Controller_StaticValues.currentGameState     = Controller_StaticValues.NOT_IN_SCENE;
 
 		gameObject_MainMenu   = GameObject.Find("UI Root/MainMenu");
 		gameObject_AboutMenu  = GameObject.Find("UI Root/AboutMenu");
@@ -181,11 +181,11 @@ public class Controller_MainMenu : MonoBehaviour
 		Controller_StaticValues.HardLevelNo = PlayerPrefs.GetInt ("HardLevelNo");
 		findLevelHardness ();
 		// next mode for unlock
-		if (Controller_StaticValues.EasyLevel >= 3 && Controller_StaticValues.MediumMode == 0) {
+		if (Controller_StaticValues.EasyLevel >= Controller_StaticValues.EASY_MODE_HARD && Controller_StaticValues.MediumMode == 0) {
 			Controller_StaticValues.MediumMode = 1;
 			PlayerPrefs.SetInt ("MediumMode", Controller_StaticValues.MediumMode);
 		}
-		if (Controller_StaticValues.MediumLevel >= 3 && Controller_StaticValues.HardMode == 0) {
+		if (Controller_StaticValues.MediumLevel >= Controller_StaticValues.MEDIUM_MODE_HARD && Controller_StaticValues.HardMode == 0) {
 			Controller_StaticValues.HardMode = 1;
 			PlayerPrefs.SetInt ("HardMode", Controller_StaticValues.HardMode);
 		}
@@ -196,32 +196,32 @@ public class Controller_MainMenu : MonoBehaviour
 	{
 		// 20 is the total no of level picked , if changed must be changed below too.
 		if (Controller_StaticValues.EasyLevelNo > 5 && Controller_StaticValues.EasyLevelNo <= 10) {
-			Controller_StaticValues.EasyLevel = 2;
+			Controller_StaticValues.EasyLevel = Controller_StaticValues.EASY_MODE_MEDIUM;
 		} else if (Controller_StaticValues.EasyLevelNo > 10 && Controller_StaticValues.EasyLevelNo <= 15) {
-			Controller_StaticValues.EasyLevel = 3;
+			Controller_StaticValues.EasyLevel = Controller_StaticValues.EASY_MODE_HARD;
 		} else if (Controller_StaticValues.EasyLevelNo > 15 && Controller_StaticValues.EasyLevelNo <= 20) {
-			Controller_StaticValues.EasyLevel = 4;
+			Controller_StaticValues.EasyLevel = Controller_StaticValues.EASY_MODE_VERY_HARD;
 		} else {
-			Controller_StaticValues.EasyLevel = 1;
+			Controller_StaticValues.EasyLevel = Controller_StaticValues.EASY_MODE_EASY;
 		}		
 		
 		if (Controller_StaticValues.RegularLevelNo > 5 && Controller_StaticValues.RegularLevelNo <= 10) {
-			Controller_StaticValues.MediumLevel = 2;
+			Controller_StaticValues.MediumLevel = Controller_StaticValues.MEDIUM_MODE_MEDIUM;
 		} else if (Controller_StaticValues.RegularLevelNo > 10 && Controller_StaticValues.RegularLevelNo <= 15) {
-			Controller_StaticValues.MediumLevel = 3;
+			Controller_StaticValues.MediumLevel = Controller_StaticValues.MEDIUM_MODE_HARD;
 		} else if (Controller_StaticValues.RegularLevelNo > 15 && Controller_StaticValues.RegularLevelNo <= 20) {
-			Controller_StaticValues.MediumLevel = 4;
+			Controller_StaticValues.MediumLevel = Controller_StaticValues.MEDIUM_MODE_VERY_HARD;
 		} else {
-			Controller_StaticValues.MediumLevel = 1;
+			Controller_StaticValues.MediumLevel = Controller_StaticValues.MEDIUM_MODE_EASY;
 		}
 		if (Controller_StaticValues.HardLevelNo > 5 && Controller_StaticValues.HardLevelNo <= 10) {
-			Controller_StaticValues.HardLevel = 2;
+			Controller_StaticValues.HardLevel = Controller_StaticValues.HARD_MODE_MEDIUM;
 		} else if (Controller_StaticValues.HardLevelNo > 10 && Controller_StaticValues.HardLevelNo <= 15) {
-			Controller_StaticValues.HardLevel = 3;
+			Controller_StaticValues.HardLevel = Controller_StaticValues.HARD_MODE_HARD;
 		} else if (Controller_StaticValues.HardLevelNo > 15 && Controller_StaticValues.HardLevelNo <= 20) {
-			Controller_StaticValues.HardLevel = 4;
+			Controller_StaticValues.HardLevel = Controller_StaticValues.HARD_MODE_VERY_HARD;
 		} else {
-			Controller_StaticValues.HardLevel = 1;
+			Controller_StaticValues.HardLevel = Controller_StaticValues.HARD_MODE_EASY;
 		}	
 	}
 
@@ -367,7 +367,7 @@ public class Controller_MainMenu : MonoBehaviour
 	{
 		NGUITools.SetActive(gameObject_LoadMenu,true);
 		NGUITools.SetActive(gameObject_LevelMenu,false);
-        Controller_StaticValues.GameMode = 0;
+        Controller_StaticValues.GameMode = Controller_StaticValues.CLASSIC_MODE_SE;
         Invoke("LoadGarage", 0.5f);
 	}
 
@@ -381,7 +381,7 @@ public class Controller_MainMenu : MonoBehaviour
 	
 	public void Clickedrookie ()
 	{
-		Controller_StaticValues.CarrierMode = 1;
+		Controller_StaticValues.CarrierMode = Controller_StaticValues.EASY_MODE;
 		NGUITools.SetActive(gameObject_CarrierMenu,false);
 		Invoke ("LoadGarage",0.5f);
 		
@@ -390,7 +390,7 @@ public class Controller_MainMenu : MonoBehaviour
 	public void Clickedregular ()
 	{
 		if (PlayerPrefs.GetInt ("MediumMode") == 1) {
-			Controller_StaticValues.CarrierMode = 2;			
+			Controller_StaticValues.CarrierMode = Controller_StaticValues.MEDIUM_MODE;			
 			NGUITools.SetActive (gameObject_CarrierMenu, false);
 			Invoke ("LoadGarage",0.5f);
 		}
@@ -398,7 +398,7 @@ public class Controller_MainMenu : MonoBehaviour
 	public void Clickedmaster ()
 	{
 		if (PlayerPrefs.GetInt ("HardMode") == 1) {
-			Controller_StaticValues.CarrierMode = 3;			
+			Controller_StaticValues.CarrierMode = Controller_StaticValues.HARD_MODE;			
 			NGUITools.SetActive (gameObject_CarrierMenu, false);
 			Invoke ("LoadGarage",0.5f);
 		}

@@ -59,7 +59,7 @@ public class Controller_StaticValues : MonoBehaviour {
 	public static int currentEndPoint  =0;
 	
 	public static byte whatIsCarDoing = NOTHING;
-	public static byte currentGameState = 5;
+	public static byte currentGameState = NOT_IN_SCENE;
 	public const  byte GAME_PLAY =1;
 	public const  byte GAME_PAUSE=2;
 	public const  byte GAME_IDLE =3;
@@ -93,7 +93,7 @@ public class Controller_StaticValues : MonoBehaviour {
 	public static int carTexture =1;
 	public static int tyreTexture =1;
 	
-	public static int currentLoadedScene = 3;
+	public static int currentLoadedScene = SCENE_GAME;
 	
 	public static bool isCarHasCust=false;
 	
@@ -177,9 +177,9 @@ public class Controller_StaticValues : MonoBehaviour {
 	public const int MEDIUM_MODE =2;
 	public const int HARD_MODE =3;
 	
-	public static int EasyLevel =1;
-	public static int MediumLevel =1;
-	public static int HardLevel =1;
+	public static int EasyLevel =EASY_MODE_EASY;
+	public static int MediumLevel =MEDIUM_MODE_EASY;
+	public static int HardLevel =HARD_MODE_EASY;
 	public const int EASY_MODE_EASY =1;
 	public const int EASY_MODE_MEDIUM =2;
 	public const int EASY_MODE_HARD =3;
@@ -263,11 +263,11 @@ public class Controller_StaticValues : MonoBehaviour {
 
 			findLevelHardness();
 
-			if(EasyLevel>=3 && MediumMode ==0){
+			if(EasyLevel>=EASY_MODE_HARD && MediumMode ==0){
 				MediumMode=1;
 				PlayerPrefs.SetInt("MediumMode", MediumMode);
 			}
-			if(MediumLevel>=3 && HardMode ==0){
+			if(MediumLevel>=MEDIUM_MODE_HARD && HardMode ==0){
 				HardMode=1;
 				PlayerPrefs.SetInt("HardMode", HardMode);
 			}
@@ -294,7 +294,7 @@ public class Controller_StaticValues : MonoBehaviour {
 			totalCarValue=0;
 			
 			isControl_Show = TRUE;
-			currentControl=1;
+			currentControl=control_Joystick;
 			
 			totalTime=0;
 			highScore = 0;
@@ -342,37 +342,37 @@ public class Controller_StaticValues : MonoBehaviour {
 	public void findLevelHardness(){
 
 		if(EasyLevelNo>5 && EasyLevelNo<=10){
-			EasyLevel =2;
+			EasyLevel =EASY_MODE_MEDIUM;
 		}else if (EasyLevelNo>10 && EasyLevelNo<=15){
-			EasyLevel =3;
+			EasyLevel =EASY_MODE_HARD;
 		}else if (EasyLevelNo>15 && EasyLevelNo<=20){
-			EasyLevel =4;
+			EasyLevel =EASY_MODE_VERY_HARD;
 		} else {
-			EasyLevel =1;
+			EasyLevel =EASY_MODE_EASY;
 		}
 
 
 
 		if(RegularLevelNo>5 && RegularLevelNo<=10){
-			MediumLevel =2;
+			MediumLevel =MEDIUM_MODE_MEDIUM;
 		}else if (RegularLevelNo>10 && RegularLevelNo<=15){
-			MediumLevel =3;
+			MediumLevel =MEDIUM_MODE_HARD;
 		}else if (RegularLevelNo>15 && RegularLevelNo<=20){
-			MediumLevel =4;
+			MediumLevel =MEDIUM_MODE_VERY_HARD;
 		} else {
-			MediumLevel =1;
+			MediumLevel =MEDIUM_MODE_EASY;
 		}
 
 
 
 		if(HardLevelNo>5 && HardLevelNo<=10){
-			HardLevel =2;
+			HardLevel =HARD_MODE_MEDIUM;
 		}else if (HardLevelNo>10 && HardLevelNo<=15){
-			HardLevel =3;
+			HardLevel =HARD_MODE_HARD;
 		}else if (HardLevelNo>15 && HardLevelNo<=20){
-			HardLevel =4;
+			HardLevel =HARD_MODE_VERY_HARD;
 		} else {
-			HardLevel =1;
+			HardLevel =HARD_MODE_EASY;
 		}
 	}
 	
