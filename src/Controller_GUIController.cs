@@ -266,8 +266,7 @@ public class Controller_GUIController : MonoBehaviour {
 		
 	}
 	private int random_range(int start, int end){
-		int rand = Random.Range(start, end);
-		return rand;
+		return Random.Range(start, end);
 	}
 	
 	private int cal_target(int time, int coin){
@@ -276,8 +275,7 @@ public class Controller_GUIController : MonoBehaviour {
 		if(remainder>0){
 			blocks++;
 		}
-		int target = blocks*coin;
-		return target;
+		return blocks*coin;
 	}
 	
 	public void ClickedNext(){
@@ -310,7 +308,7 @@ public class Controller_GUIController : MonoBehaviour {
 			}else{
 				seconds = ""+secondR;
 			}
-			timelabel.GetComponent<UILabel>().text = minutes+":"+seconds;
+			timelabel.text = minutes+":"+seconds;
 			if(Controller_StaticValues.LevelScore >= target){
 				//Show The Winning Panel
 				menu_GamePlay.SetActive(false);

@@ -120,7 +120,6 @@ public class Controller_Main : MonoBehaviour {
 			this.UpdateScore ();
 			this.UpdateMoney ();
 			
-			//Second Step - Get Speed Meter Label.
 			this.UpdateSpeedMeter();
 			this.UpdateGearMeter ();
 
@@ -136,8 +135,6 @@ public class Controller_Main : MonoBehaviour {
 
 	void UpdateGearMeter()
 	{
-		int kmh = (int)Controller_StaticValues.carSpeed;
-
 		//Settings Gear
 		string gearTxt = "0";
 		switch (Controller_StaticValues.carGear) {

@@ -171,8 +171,7 @@ public class Controller_MainMenu : MonoBehaviour
 	int cal_percentage(int value)
 	{
 		int total = 20; // total number of level crossed in each mode.
-		int val = (int) (value *100f / total);
-		return val;
+		return (int) (value *100f / total);
 	}
 	
 	public void FindLevelThings() {
