@@ -217,8 +217,8 @@ public class Controller_GUIController : MonoBehaviour {
 						time = random_range(150,180);
 					break;
 				}
-				int val = random_range(5, 10);
-				target = cal_target(time, val);
+				int coin = random_range(5, 10);
+				target = cal_target(time, coin);
 			break;
 			case Controller_StaticValues.MEDIUM_MODE:
 				switch(Controller_StaticValues.MediumLevel){
@@ -235,8 +235,8 @@ public class Controller_GUIController : MonoBehaviour {
 						time = random_range(225,270);
 					break;
 				}
-				val = random_range(10, 15);
-				target = cal_target(time, val);
+				coin = random_range(10, 15);
+				target = cal_target(time, coin);
 			break;
 			case Controller_StaticValues.HARD_MODE:
 				switch(Controller_StaticValues.HardLevel){
@@ -253,8 +253,8 @@ public class Controller_GUIController : MonoBehaviour {
 						time = random_range(315,375);
 					break;
 				}
-				val = random_range(15, 20);
-				target = cal_target(time, val);
+				coin = random_range(15, 20);
+				target = cal_target(time, coin);
 			break;
 		}
 		timeInSecond = time;
@@ -314,8 +314,8 @@ public class Controller_GUIController : MonoBehaviour {
 				menu_GamePlay.SetActive(false);
 				Controller_StaticValues.currentGameState =  Controller_StaticValues.gameState_GameOver;
 				
-				int remtime = timeInSecond - time;
-				System.TimeSpan timeCalculated = System.TimeSpan.FromSeconds(remtime);
+				int spentTime = timeInSecond - time;
+				System.TimeSpan timeCalculated = System.TimeSpan.FromSeconds(spentTime);
 				
 				completeTimeLabel.text = timeCalculated.Minutes+":"+timeCalculated.Seconds;
 				completeScoreLabel.text = ""+target;
@@ -327,8 +327,8 @@ public class Controller_GUIController : MonoBehaviour {
 			}
 		}else{// Time is Zero 
 			if(Controller_StaticValues.LevelScore >= target){
-				int remtime = timeInSecond - time;
-				System.TimeSpan timeCalculated = System.TimeSpan.FromSeconds(remtime);
+				int spentTime = timeInSecond - time;
+				System.TimeSpan timeCalculated = System.TimeSpan.FromSeconds(spentTime);
 				menu_GamePlay.SetActive(false);
 				Controller_StaticValues.currentGameState =  Controller_StaticValues.gameState_GameOver;
 				completeTimeLabel.text = timeCalculated.Minutes+":"+timeCalculated.Seconds;
@@ -336,8 +336,8 @@ public class Controller_GUIController : MonoBehaviour {
 				increaseLevel();
 				NGUITools.SetActive(menu_GameComplete, true);
 			}else{
-				int remtime = timeInSecond - time;
-				System.TimeSpan timeCalculated = System.TimeSpan.FromSeconds(remtime);
+				int spentTime = timeInSecond - time;
+				System.TimeSpan timeCalculated = System.TimeSpan.FromSeconds(spentTime);
 				//Show Losing Stuff
 				menu_GamePlay.SetActive(false);
 				Controller_StaticValues.currentGameState =  Controller_StaticValues.gameState_GameOver;
